@@ -1,7 +1,6 @@
 using System.Collections;					//Tells the computer what is being used in this script
 using System.Collections.Generic;			//Tells the computer what is being used in this script
 using UnityEngine;							//Tells the computer what is being used in this script
-using UnityEngine.UI;						//Tells the computer what is being used in this script
 
 public class Door : MonoBehaviour	//This is a script. Anything inside of these brackets is apart of this script	
 {
