@@ -183,7 +183,6 @@ namespace UnityEngine
 	}
 
 	public struct Quaternion {
-		public float x, y, z, w;
 	}
 
 	public static class Mathf {
@@ -240,7 +239,7 @@ namespace UnityEngine
 	}
 
 	public enum KeyCode {
-		None, Escape, Space, Return, LeftControl
+		Escape, Space, Return, LeftControl
 	}
 
 	public static class Input {

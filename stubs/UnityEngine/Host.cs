@@ -60,9 +60,9 @@ namespace UnityEngine
 			frame++;
 			Time.time += Time.deltaTime;
 			var scripts = Objects.SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();
-			bool Live (MonoBehaviour s) => s.enabled && s.gameObject.activeSelf && Objects.Contains(s.gameObject);
-			foreach (var script in scripts.Where(Live).ToList()) {
-				if (!script.started) {
+			bool Live (MonoBehaviour s) => s.enabled && s.gameObject.activeSelf;
+			foreach (var script in scripts) {
+				if (!script.started && Live(script)) {
 					script.started = true;
 					Call(script, "Start");
 				}
@@ -78,6 +78,7 @@ namespace UnityEngine
 			if (click != null)
 				Send("OnGUI");
 			click = null;
+			clickTaken = false;
 			Drawn.Clear();
 			Send("OnGUI");
 			var due = invokes.Where(i => i.at <= Time.time).ToList();
@@ -89,7 +90,6 @@ namespace UnityEngine
 			foreach (var coroutine in resumed)
 				Step(coroutine.routine);
 			keys.Clear();
-			clickTaken = false;
 			if (pendingLevel >= 0) {
 				int level = pendingLevel;
 				pendingLevel = -1;
