@@ -178,6 +178,10 @@ public class Jobs {
 		Assert.True(Find("Controls").activeSelf);
 		Press(KeyCode.Escape);
 		Assert.Equal(0, Time.timeScale);
+		Press(KeyCode.Escape);
+		Assert.Equal(1, Time.timeScale);
+		Assert.True(Shows("pause") && !Shows("resume"));
+		Press(KeyCode.Escape);
 		Click("restart");
 		Assert.Equal(2, Said("scene 2 (Level1) loaded"));
 		Press(KeyCode.Escape);
@@ -204,6 +208,10 @@ public class Jobs {
 		Click("restart");
 		Host.Frame();
 		Assert.Equal(1000, GameController.playerHealth);
+		GameController.Score = 3;
+		GameController.playerHealth = 0;
+		Host.Frame();
+		Assert.Equal(5, PlayerPrefs.GetInt("BestScore\t"));
 	}
 
 	[Fact]
@@ -278,6 +286,9 @@ public class Jobs {
 		Assert.True(Find("OpenDoor").activeSelf);
 		Assert.True(Find("Player").activeSelf);
 		Assert.True(CameraOn("Main Camera"));
+		Wait(2);
+		Assert.True(Find("Player").activeSelf);
+		Assert.False(Find("Soldier").activeSelf);
 	}
 
 	[Fact]

@@ -89,6 +89,8 @@ public class Door : MonoBehaviour	//This is a script. Anything inside of these b
             {
             Invoke("Maincamera2", 0.5f);             //This tells the computer that once the timing is done it needs to call Maincamera2 after 0.5 seconds
             }  
+            else if (timing <= -2)                   //checks if the 2 second window is over
+            PlayerPrefs.SetInt("Open", 0);           //This sets Open back to 0 so the kick ends and the last Maincamera2 calls bring the player back
         }
     }
 

@@ -78,6 +78,7 @@ public class GameController : MonoBehaviour
              // at normal speed here.
              Time.timeScale =1f;
 		   Score = 0;		
+		   BestScore = PlayerPrefs.GetInt("BestScore\t");
     	   isPause = false;
 			playerHealth = 1000; 
 			currentHealth = 1000; 
@@ -252,7 +253,7 @@ public class GameController : MonoBehaviour
                      }
             }
             if(!missionCompleted ){
-                if( (GUI.Button(new Rect(Screen.width * 0.894f, (float)(Screen.height) * (float)0, Screen.width * 0.118f, Screen.height * 0.086f), "" ,guiSkin.customStyles[11] ) || Input.GetKey(KeyCode.Escape)) ) 
+                if( (GUI.Button(new Rect(Screen.width * 0.894f, (float)(Screen.height) * (float)0, Screen.width * 0.118f, Screen.height * 0.086f), "" ,guiSkin.customStyles[11] )) ) 
                 {
                     isPause = true;
                     audio.enabled = false;

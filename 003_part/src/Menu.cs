@@ -44,13 +44,9 @@ public class Menu : MonoBehaviour {
 	public GameObject MenuAudio;
 
 	
-	public Menu()
-	{
-		rectTryMe = new Rect(0, Screen.height - (Screen.height * 0.256f), Screen.height * 0.256f, Screen.height * 0.256f);
-	}
-	
 	public virtual void Start () {
 	
+		rectTryMe = new Rect(0, Screen.height - (Screen.height * 0.256f), Screen.height * 0.256f, Screen.height * 0.256f);
 		// Anything other than "False", including a key never set, is stored as "True", so music
 		// defaults to on and Update and OnGUI only ever see the two exact strings.
 		if(PlayerPrefs.GetString("MusicOn") == "False")

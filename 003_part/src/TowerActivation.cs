@@ -15,6 +15,8 @@ public class TowerActivation : MonoBehaviour {
 	public virtual void Update () {
 		
 		
+		if (GameObject.FindWithTag("Player") == null)
+			return;
 		player =GameObject.FindWithTag("Player").transform;
 		
 		// Within ZombiActivation units (10 by default) patrol gives way to the sniper AI for good;
