@@ -15,9 +15,10 @@ public class TowerActivation : MonoBehaviour {
 	public virtual void Update () {
 		
 		
-		if (GameObject.FindWithTag("Player") == null)
+		GameObject found = GameObject.FindWithTag("Player");
+		if (found == null)
 			return;
-		player =GameObject.FindWithTag("Player").transform;
+		player =found.transform;
 		
 		// Within ZombiActivation units (10 by default) patrol gives way to the sniper AI for good;
 		// the player is looked up by tag every frame.
