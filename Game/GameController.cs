@@ -83,10 +83,10 @@ public class GameController : MonoBehaviour
 			playerHealth = 1000; 
 			currentHealth = 1000; 
 			// For example, a 720-pixel-high screen gives a 1656 by 100 pixel area.
-			btnHealthWidth = (int) (((UnityEngine. Screen.height)*2.3f));
-			btnHealthHeight = (int)(((UnityEngine.Screen.height)*0.14f));
-			btnHealthX = (int) (((float)(UnityEngine.Screen.width)* 0));
-			btnHealthY = (int) (((float)(UnityEngine.Screen.height)) * 0);
+			btnHealthWidth = (int) (Screen.height*2.3f);
+			btnHealthHeight = (int)(Screen.height*0.14f);
+			btnHealthX = Screen.width* 0;
+			btnHealthY = Screen.height * 0;
 		   missionCompleted = false;
   
     }
@@ -253,7 +253,7 @@ public class GameController : MonoBehaviour
                      }
             }
             if(!missionCompleted ){
-                if( (GUI.Button(new Rect(Screen.width * 0.894f, (float)(Screen.height) * (float)0, Screen.width * 0.118f, Screen.height * 0.086f), "" ,guiSkin.customStyles[11] )) ) 
+                if( (GUI.Button(new Rect(Screen.width * 0.894f, Screen.height * 0, Screen.width * 0.118f, Screen.height * 0.086f), "" ,guiSkin.customStyles[11] )) ) 
                 {
                     isPause = true;
                     audio.enabled = false;
